@@ -67,6 +67,26 @@ public static class Host {
 			Add ("tickPuppy2", 2f, 1f, false, false);
 			Next ().collider2D.enabled = false;
 			break;
+		case "puppyWash":
+			GameObject sponge = Make ("sponge", 0f, 0f, true, true, 0.3f, new Spong ());
+			GameObject shower = Make ("shower", 0f, 0f, true, true, 0.3f, new Shower { drop = Make ("droper", 0f, 0f, true, true, 0.05f, new Drop ()) });
+			Add ("controller", 0f, 0f, false, false, 0f, new Washroom { controls = new[] { sponge, shower } }, Sound ("next"));
+			Puppies (true, new Patient ());
+			Add ("eye-lid1", 0f, 0.5f, false, false);
+			Add ("eye-lid2", 0f, 0.5f, false, false);
+			Add ("shampoo", -3f, 1.6f, true, true, 0.3f, new Shampoo { bubble = Make ("bubble", 0f, 0f, true, false, 0.1f) });
+			Add ("shampoo-pos", 0f, 1.6f, true, true, 0.3f);
+			Add ("drop_pos", 0f, 1.6f, false, false, 0f);
+			Add ("btnSpongAnim", -3f, 0f, false, true, 0.3f);
+			for (int j = 1; j < 11; j++) {
+				Add ("Jhag-" + j, 0f, 0f, false, j == 1, 1f);
+			}
+			Add ("showerAnim", -3f, -1.2f, false, true, 0.3f);
+			for (int j = 1; j < 20; j++) {
+				Add ("drop-pos" + j, (j - 10) * 0.08f, 0.5f, false, false, 0f);
+			}
+			Next ();
+			break;
 		case "puppyDrayer":
 			GameObject dryer = Make ("drayer", 0f, 0f, true, true, 0.4f, new Drayer ());
 			dryer.tag = "drayer";
@@ -114,8 +134,8 @@ public static class Host {
 		}
 	}
 
-	static void Puppies (bool first) {
-		Add ("puppy1a", 0f, 0f, first, false, 1f);
+	static void Puppies (bool first, params Component[] parts) {
+		Add ("puppy1a", 0f, 0f, first, false, 1f, parts);
 		foreach (string name in new[] { "puppy1b", "puppy2a", "puppy2b" }) {
 			Add (name, 0f, 0f, false, false, 1f);
 		}

@@ -56,8 +56,8 @@ public class Spong : MonoBehaviour {
 		Debug.Log ("Jhag Collider: "+col.transform.name);
 		if (col.transform.name.Equals ("Jhag-1")) {
 			// Nine touches step through frames 2 to 10, each hiding the frame before it. The tenth
-			// touch removes the sponge and leaves Jhag-1 visible again, which the shower reads as
-			// its cue to finish.
+			// touch removes the sponge and shows the shower button, leaving Jhag-10 shown until
+			// the shower's drops wash the foam back to Jhag-1.
 			if(Jhag < 11){
 				GameObject.Find ("Jhag-"+Jhag).renderer.enabled = true;
 				int preJhag = Jhag-1;

@@ -60,6 +60,48 @@ public class PlayTests {
 	}
 
 	[Fact]
+	public void WashingGoesFromShampooToSpongeToShower () {
+		Engine.Load ("puppySelection");
+		Play ("tap btnPuppy2", "tap btnNext", "tap btnSpongAnim");
+		Assert.Equal ("puppyWash", Engine.level);
+		Assert.False (GameObject.Find ("sponge(Clone)"));
+		Play ("move shampoo-pos", "wait 2");
+		Assert.Equal (10, Engine.scene.Count (o => o.name == "bubble(Clone)"));
+		Assert.False (GameObject.Find ("shampoo"));
+		Assert.True (Shown ("btnSpongAnim"));
+		Play ("tap btnSpongAnim");
+		for (int i = 0; i < 9; i++) {
+			Play ("move Jhag-1", "move showerAnim");
+		}
+		Assert.True (Shown ("Jhag-10"));
+		Assert.False (Shown ("Jhag-9") || Shown ("Jhag-1") || Shown ("showerAnim"));
+		Play ("move Jhag-1");
+		Assert.False (GameObject.Find ("sponge(Clone)"));
+		Assert.True (Shown ("showerAnim"));
+		Play ("tap showerAnim");
+		Assert.False (GameObject.Find ("shower(Clone)"));
+		Assert.True (Shown ("Jhag-1") && Shown ("puppy2b") && Shown ("btnNext"));
+		Assert.False (Shown ("Jhag-10") || Shown ("Jhag-2") || Shown ("puppy1b"));
+		Play ("tap btnNext");
+		Assert.Equal ("puppyDrayer", Engine.level);
+	}
+
+	[Fact]
+	public void PuppyBlinksFromThreeToThreeAndAHalfSecondsUnlessADropIsOut () {
+		Prefs ("2");
+		Engine.Load ("puppyWash");
+		Engine.scene.Add (new GameObject ("droper(Clone)"));
+		Host.Run (3.2f);
+		Assert.False (Shown ("eye-lid2"));
+		UnityEngine.Object.Destroy (GameObject.Find ("droper(Clone)"));
+		Host.Run (0.1f);
+		Assert.True (Shown ("eye-lid2"));
+		Assert.False (Shown ("eye-lid1"));
+		Host.Run (0.3f);
+		Assert.False (Shown ("eye-lid2"));
+	}
+
+	[Fact]
 	public void DryingTakesTwentyRubsWithThePressedDryer () {
 		Prefs ("2");
 		Engine.Load ("puppyDrayer");
