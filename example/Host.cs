@@ -98,11 +98,17 @@ public static class Host {
 			Add ("drayerAnim", -3f, -1f, true, false);
 			Next ();
 			break;
+		case "puppyCap":
+			Room (new Caproom (), "cap");
+			break;
 		case "puppyOptic":
 			Room (new Opticroom (), "cap", "optic");
 			break;
 		case "puppyRibbon":
 			Room (new Ribbonroom (), "cap", "optic", "ribbon");
+			break;
+		case "puppyToy":
+			Room (new Toyroom (), "cap", "optic", "ribbon", "toy");
 			break;
 		case "gameOver":
 			Add ("controller", 0f, 0f, false, false, 0f, new Gameover { firework = Firework () }, Sound ("back"));

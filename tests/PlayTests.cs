@@ -127,6 +127,39 @@ public class PlayTests {
 	}
 
 	[Fact]
+	public void CapPickIsSavedShownAndReplaced () {
+		Prefs ("1");
+		Engine.Load ("puppyCap");
+		Play ("tap item2");
+		Assert.Equal ("2", PlayerPrefs.GetString ("Cap"));
+		Assert.True (Shown ("cap2") && Shown ("message2") && Shown ("puppy2a") && Shown ("btnNext"));
+		Play ("tap item6");
+		Assert.Equal ("6", PlayerPrefs.GetString ("Cap"));
+		Assert.True (Shown ("cap6") && Shown ("message6"));
+		Assert.False (Shown ("cap2") || Shown ("message2"));
+		Play ("tap btnNext");
+		Assert.Equal ("puppyOptic", Engine.level);
+	}
+
+	[Fact]
+	public void ToyPickIsSavedShownAndReplaced () {
+		Prefs ("2", "1", "2", "3");
+		Engine.Load ("puppyToy");
+		Play ("wait 0.1");
+		Assert.True (Shown ("cap1") && Shown ("optic2") && Shown ("ribbon3") && Shown ("puppy1b"));
+		Play ("tap item4");
+		Assert.Equal ("4", PlayerPrefs.GetString ("Toy"));
+		Assert.True (Shown ("toy4") && Shown ("message4") && Shown ("puppy2b"));
+		Play ("tap item1");
+		Assert.Equal ("1", PlayerPrefs.GetString ("Toy"));
+		Assert.True (Shown ("toy1") && Shown ("message1"));
+		Assert.False (Shown ("toy4") || Shown ("message4"));
+		Play ("tap btnNext");
+		Assert.Equal ("gameOver", Engine.level);
+		Assert.True (Shown ("toy1") && Shown ("ribbon3"));
+	}
+
+	[Fact]
 	public void GlassesAndRibbonPicksAreSavedAndShown () {
 		Prefs ("1", "3");
 		Engine.Load ("puppyOptic");
