@@ -38,8 +38,8 @@ public class Shower : MonoBehaviour {
 		
 		Vector3 targetPos = new Vector3 (pos.x, pos.y, 0.0f);
 		float clampWidth = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth); 
-		float clampHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxWidth);
-		targetPos = new Vector3 (targetPos.x, targetPos.y, targetPos.z);
+		float clampHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
+		targetPos = new Vector3 (clampWidth, clampHeight, targetPos.z);
 		transform.position = Vector3.MoveTowards (transform.position, targetPos, Time.deltaTime * 30f);
 
 		// Random.Range with integers excludes the upper bound, so the value is 1 to 19 and objects

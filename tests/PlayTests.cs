@@ -127,6 +127,18 @@ public class PlayTests {
 	}
 
 	[Fact]
+	public void DryerStaysOnScreenWithThePointerAtACorner () {
+		Prefs ("1");
+		Engine.Load ("puppyDrayer");
+		Play ("tap btnDrayer", "tap drayer(Clone)");
+		Input.mousePosition = new Vector3 (Screen.width, Screen.height, 0f);
+		Host.Run (1f);
+		GameObject dryer = GameObject.Find ("drayer(Clone)");
+		Assert.Equal (4f - dryer.renderer.bounds.extents.x, dryer.transform.position.x, 3);
+		Assert.Equal (2.4f - dryer.renderer.bounds.extents.y, dryer.transform.position.y, 3);
+	}
+
+	[Fact]
 	public void CapPickIsSavedShownAndReplaced () {
 		Prefs ("1");
 		Engine.Load ("puppyCap");
