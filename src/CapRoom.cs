@@ -45,8 +45,6 @@ public class Caproom : MonoBehaviour {
 					PlayerPrefs.SetString ("Cap", clickname.Substring(clickname.Length-1));
 					
 					for(int j=1;j<7;j++){
-						
-						
 						if(j == int.Parse(clickname.Substring(clickname.Length-1))){
 							GameObject.Find ("cap"+j).renderer.enabled = true;
 							GameObject.Find ("message"+j).renderer.enabled = true;

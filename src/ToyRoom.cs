@@ -64,8 +64,6 @@ public class Toyroom : MonoBehaviour {
 					PlayerPrefs.SetString ("Toy", clickname.Substring(clickname.Length-1));
 
 					for(int j=1;j<7;j++){
-						
-						
 						if(j == int.Parse(clickname.Substring(clickname.Length-1))){
 							GameObject.Find ("toy"+j).renderer.enabled = true;
 							GameObject.Find ("message"+j).renderer.enabled = true;

@@ -67,7 +67,6 @@ namespace UnityEngine {
 		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public Collider2D collider2D { get { return gameObject.collider2D; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
 
 		public T[] GetComponents<T> () {
