@@ -113,7 +113,7 @@ public static class Host {
 		case "gameOver":
 			Add ("controller", 0f, 0f, false, false, 0f, new Gameover { firework = Firework () }, Sound ("back"));
 			Puppies (false);
-			Items (false, "cap", "optic", "ribbon", "toy");
+			Items ("cap", "optic", "ribbon", "toy");
 			Add ("btnHome", -3.4f, -1.9f, true, true);
 			Add ("btnRestart", 3.4f, -1.9f, true, true);
 			break;
@@ -127,15 +127,16 @@ public static class Host {
 		for (int j = 1; j < 7; j++) {
 			Add ("item" + j, j < 4 ? -3.4f : 3.4f, 1.5f - (j - 1) % 3, true, true);
 		}
-		Items (false, "message");
-		Items (false, kinds);
+		Items ("message");
+		Items (kinds);
 		Next ();
 	}
 
-	static void Items (bool shown, params string[] kinds) {
+	// Items 1 … 6 of each kind, hidden.
+	static void Items (params string[] kinds) {
 		foreach (string kind in kinds) {
 			for (int j = 1; j < 7; j++) {
-				Add (kind + j, 0f, 1f, shown, false);
+				Add (kind + j, 0f, 1f, false, false);
 			}
 		}
 	}
