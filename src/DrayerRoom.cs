@@ -65,7 +65,7 @@ public class Drayerroom : MonoBehaviour {
 					temp = (GameObject)Instantiate (controls [0], drayer_pos.transform.position, Quaternion.identity);
 					
 					intControl = 1;
-				} else if (hit.transform.name.Equals ("btnNext")) {
+				} else if (hit.transform.name.Equals ("btnNext") && hit.transform.renderer.enabled) {
 						nextSound.Play();
 						// LoadLevel runs before the sound gets a chance to play, so the click
 						// sound may be cut short.

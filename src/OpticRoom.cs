@@ -41,11 +41,11 @@ public class Opticroom : MonoBehaviour {
 			if (hit != false) {
 				
 				//make sure hit has something before we access it.
-				if (hit.transform.name.Equals ("btnNext")) {
+				if (hit.transform.name.Equals ("btnNext") && hit.transform.renderer.enabled) {
 					nextSound.Play();
 					Application.LoadLevel ("puppyRibbon");
 				}
-				else {
+				else if (!hit.transform.name.Equals ("btnNext")) {
 					
 					string clickname = hit.transform.name;
 					

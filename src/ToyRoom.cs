@@ -51,11 +51,11 @@ public class Toyroom : MonoBehaviour {
 			if (hit != false) {
 				
 				//make sure hit has something before we access it.
-				if (hit.transform.name.Equals ("btnNext")) {
+				if (hit.transform.name.Equals ("btnNext") && hit.transform.renderer.enabled) {
 					nextSound.Play();
 					Application.LoadLevel ("gameOver");
 				}
-				else {
+				else if (!hit.transform.name.Equals ("btnNext")) {
 
 					string clickname = hit.transform.name;
 

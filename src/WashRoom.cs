@@ -39,7 +39,7 @@ public class Washroom : MonoBehaviour {
 				} else if (hit.transform.name.Equals ("showerAnim") && hit.transform.renderer.enabled) {
 					Destroy (hit.transform.gameObject);
 					Instantiate (controls [1], hit.transform.position, Quaternion.identity);
-				} else if (hit.transform.name.Equals ("btnNext")) {
+				} else if (hit.transform.name.Equals ("btnNext") && hit.transform.renderer.enabled) {
 					nextSound.Play();
 					Application.LoadLevel ("puppyDrayer");
 				}

@@ -62,7 +62,7 @@ public class PlayTests {
 	[Fact]
 	public void WashingGoesFromShampooToSpongeToShower () {
 		Engine.Load ("puppySelection");
-		Play ("tap btnPuppy2", "tap btnNext", "tap btnSpongAnim");
+		Play ("tap btnPuppy2", "tap btnNext", "tap btnSpongAnim", "tap btnNext");
 		Assert.Equal ("puppyWash", Engine.level);
 		Assert.False (GameObject.Find ("sponge(Clone)"));
 		Play ("move shampoo-pos", "wait 2");
@@ -142,6 +142,8 @@ public class PlayTests {
 	public void CapPickIsSavedShownAndReplaced () {
 		Prefs ("1");
 		Engine.Load ("puppyCap");
+		Play ("tap btnNext");
+		Assert.Equal ("puppyCap", Engine.level);
 		Play ("tap item2");
 		Assert.Equal ("2", PlayerPrefs.GetString ("Cap"));
 		Assert.True (Shown ("cap2") && Shown ("message2") && Shown ("puppy2a") && Shown ("btnNext"));
@@ -159,6 +161,8 @@ public class PlayTests {
 		Engine.Load ("puppyToy");
 		Play ("wait 0.1");
 		Assert.True (Shown ("cap1") && Shown ("optic2") && Shown ("ribbon3") && Shown ("puppy1b"));
+		Play ("tap btnNext");
+		Assert.Equal ("puppyToy", Engine.level);
 		Play ("tap item4");
 		Assert.Equal ("4", PlayerPrefs.GetString ("Toy"));
 		Assert.True (Shown ("toy4") && Shown ("message4") && Shown ("puppy2b"));
@@ -178,6 +182,9 @@ public class PlayTests {
 		Play ("wait 0.1");
 		Assert.True (Shown ("cap3"));
 		Assert.False (Shown ("cap1"));
+		Play ("tap btnNext");
+		Assert.Equal ("puppyOptic", Engine.level);
+		Assert.Equal ("", PlayerPrefs.GetString ("Optic"));
 		Play ("tap item5");
 		Assert.Equal ("5", PlayerPrefs.GetString ("Optic"));
 		Assert.True (Shown ("optic5") && Shown ("message5") && Shown ("puppy2a") && Shown ("btnNext"));
@@ -185,6 +192,8 @@ public class PlayTests {
 		Play ("tap btnNext");
 		Assert.Equal ("puppyRibbon", Engine.level);
 		Assert.True (Shown ("cap3") && Shown ("optic5"));
+		Play ("tap btnNext");
+		Assert.Equal ("puppyRibbon", Engine.level);
 		Play ("tap item2");
 		Assert.Equal ("2", PlayerPrefs.GetString ("Ribbon"));
 		Assert.True (Shown ("ribbon2") && Shown ("message2"));
