@@ -61,8 +61,7 @@ public class Drayerroom : MonoBehaviour {
 					Destroy (hit.transform.gameObject);
 					GameObject.Find ("drayerAnim").renderer.enabled = false; 
 					
-					GameObject temp;
-					temp = (GameObject)Instantiate (controls [0], drayer_pos.transform.position, Quaternion.identity);
+					Instantiate (controls [0], drayer_pos.transform.position, Quaternion.identity);
 					
 					intControl = 1;
 				} else if (hit.transform.name.Equals ("btnNext") && hit.transform.renderer.enabled) {

@@ -51,7 +51,7 @@ public class Shower : MonoBehaviour {
 		if (GameObject.Find ("Jhag-1").renderer.enabled) {
 						Destroy (transform.gameObject);
 						GameObject.Find ("btnNext").renderer.enabled = true;
-					GameObject.Find ("puppy1a").renderer.enabled = false;;
+					GameObject.Find ("puppy1a").renderer.enabled = false;
 					if (PlayerPrefs.GetString ("puppy").Equals ("2")) {
 							GameObject.Find ("puppy1b").renderer.enabled = false;
 							GameObject.Find ("puppy2b").renderer.enabled = true;
