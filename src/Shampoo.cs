@@ -29,11 +29,11 @@ public class Shampoo : MonoBehaviour {
 		
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
 		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
-		float dropWidth = renderer.bounds.extents.x;
-		float dropHeight = renderer.bounds.extents.y;
+		float shampooWidth = renderer.bounds.extents.x;
+		float shampooHeight = renderer.bounds.extents.y;
 		// Half extents are subtracted so the clamped bottle stays fully on screen.
-		maxWidth = targetWidth.x - dropWidth;
-		maxHeight = targetWidth.y - dropHeight;
+		maxWidth = targetWidth.x - shampooWidth;
+		maxHeight = targetWidth.y - shampooHeight;
 		stopDrag = 0;
 		bubbleTime = 0;
 		countBubble = 0;

@@ -25,10 +25,10 @@ public class Shower : MonoBehaviour {
 		
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
 		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
-		float shampooWidth = renderer.bounds.extents.x;
-		float shampooHeight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x - shampooWidth;
-		maxHeight = targetWidth.y - shampooHeight;
+		float showerWidth = renderer.bounds.extents.x;
+		float showerHeight = renderer.bounds.extents.y;
+		maxWidth = targetWidth.x - showerWidth;
+		maxHeight = targetWidth.y - showerHeight;
 		
 	}
 	

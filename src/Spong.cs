@@ -31,10 +31,10 @@ public class Spong : MonoBehaviour {
 		
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
 		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
-		float shampooWidth = renderer.bounds.extents.x;
-		float shampooHeight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x - shampooWidth;
-		maxHeight = targetWidth.y - shampooHeight;
+		float spongWidth = renderer.bounds.extents.x;
+		float spongHeight = renderer.bounds.extents.y;
+		maxWidth = targetWidth.x - spongWidth;
+		maxHeight = targetWidth.y - spongHeight;
 
 	}
 	
